@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class Poza : MonoBehaviour
+{
+  public int number;
+  // Use this for initialization
+  void Start ()
+  {
+	}
+
+  void LateUpdate()
+  {
+    // Runs after every Update and resets the world rotation with a z angle of 0.
+    gameObject.transform.rotation = Quaternion.Euler(transform.rotation.x, transform.rotation.y, 0);
+  }
+}
