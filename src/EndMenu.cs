@@ -79,7 +79,7 @@ public class EndMenu : MonoBehaviour
       PlayerPrefs.SetFloat("sV", FindObjectOfType<GMenu>().Sound);
       // Level number in the event is scene index minus 2. For example, scene 4 reports "Play Level
       // 2".
-      GBNFlurry.Instance.pEndTimedEvent("Play Level " + (Application.loadedLevel - 2).ToString());
+      LANRIDORFlurry.Instance.pEndTimedEvent("Play Level " + (Application.loadedLevel - 2).ToString());
       Application.LoadLevel("lvl");
     }
   }
@@ -95,7 +95,7 @@ public class EndMenu : MonoBehaviour
     // Only local-area reachability (Wi-Fi/LAN) grants the reward. Mobile data does nothing.
     if(Application.internetReachability == NetworkReachability.ReachableViaLocalAreaNetwork)
     {
-      GBNFlurry.Instance.pSetEventStr("Get MOney Game");
+      LANRIDORFlurry.Instance.pSetEventStr("Get MOney Game");
       // Raising score after the count-up finished makes Update count up again and call End a
       // second time.
       score += 500;

@@ -62,7 +62,7 @@ public class Rentgen : MonoBehaviour
             // than once.
             if (rentgen.transform.localPosition.x <= 1.2f)
             {
-                FindObjectOfType<FootControll>().eyeNorm();
+                FindObjectOfType<FootControll>().StartCoroutine("eyeNorm");
                 StartCoroutine("Stop");
             }
         }

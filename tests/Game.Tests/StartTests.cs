@@ -1,0 +1,27 @@
+using UnityEngine;
+using Xunit;
+using Object = UnityEngine.Object;
+
+public class StartTests
+{
+    [Fact]
+    public void MenuWakesMusicThatPlaysEachLevelsClipAtTheLevelsVolume()
+    {
+        Engine.Reset();
+        Scenes.Register();
+        PlayerPrefs.SetFloat("sV", 0.4f);
+        Application.LoadLevel(0);
+        Engine.Frame();
+        Music music = Object.FindObjectOfType<Music>();
+        AudioSource source = music.GetComponent<AudioSource>();
+        Assert.Equal("vk page", music.VK);
+        Assert.Equal(1, source.volume);
+
+        Application.LoadLevel(Scenes.PoseLevel);
+        Engine.Frame();
+        Assert.Same(music, Object.FindObjectOfType<Music>());
+        Assert.Equal("track 8", source.clip.name);
+        Assert.True(source.isPlaying);
+        Assert.Equal(0.4f, source.volume);
+    }
+}
