@@ -244,16 +244,26 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// Plays nothing: lastPlayed notes the clip that Play or PlayOneShot last gave the speaker.
+    /// Plays nothing: lastPlayed notes the clip that Play or PlayOneShot last gave the speaker. With
+    /// playOnAwake (on by default, as in the engine) the clip plays each time the source is enabled.
     /// </summary>
     public class AudioSource : Behaviour
     {
         public float volume = 1;
         public bool mute;
+        public bool playOnAwake = true;
         public AudioClip clip;
         public AudioClip lastPlayed;
 
         public bool isPlaying { get; private set; }
+
+        void OnEnable()
+        {
+            if (playOnAwake && clip != null)
+            {
+                Play();
+            }
+        }
 
         public void Play()
         {
