@@ -213,26 +213,22 @@ public class Controll5 : MonoBehaviour
 		}
 		if (number == 0) 
 		{
-			dr = true;
 			startManekenDress.gameObject.SetActive (false);
 			manekenDress.sprite = dressSprite [count];
 			curSp = dressSprite [count];
 		}
 		if (number == 1) 
 		{
-			sh = true;
 			manekenShose.sprite = shoseSprite [count];
 			curSp = shoseSprite [count];
 		}
 		if (number == 2) 
 		{
-			inst = true;
 			manekenInstrument.sprite = instrumentManekenSprite [count];
 			curSp = instrumentSprite [count];
 		}
 		if (number == 3) 
 		{
-			acc = true;
 			manekenAcces.sprite = accesSprite [count];
 			curSp = accesSprite [count];
 		}

@@ -170,17 +170,27 @@ namespace UnityEngine
             }
         }
 
-        static void Enable(Behaviour behaviour)
+        /// <summary>
+        /// Awake once, then OnEnable each time the behaviour comes to life again.
+        /// </summary>
+        internal static void Enable(Behaviour behaviour)
         {
             if (!behaviour.awoken)
             {
                 behaviour.awoken = true;
                 Send(behaviour, "Awake");
             }
-            if (behaviour.enabled && behaviour.gameObject.activeInHierarchy)
+            if (behaviour.enabled && !behaviour.live && behaviour.gameObject.activeInHierarchy)
             {
+                behaviour.live = true;
                 Send(behaviour, "OnEnable");
             }
+        }
+
+        internal static void Sleep(GameObject root)
+        {
+            root.components.OfType<Behaviour>().ToList().ForEach(b => b.live = false);
+            root.transform.children.ForEach(child => Sleep(child.gameObject));
         }
 
         /// <summary>

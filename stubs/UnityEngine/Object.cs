@@ -78,7 +78,7 @@ namespace UnityEngine
         /// </summary>
         public static void Destroy(Object obj, float t = 0)
         {
-            Engine.destroyQueue.Add((obj, Time.time + t));
+            Engine.destroyQueue.Add((obj, Engine.time + t));
         }
 
         public static void DontDestroyOnLoad(Object target)
@@ -153,6 +153,7 @@ namespace UnityEngine
             }
             if (!value)
             {
+                Engine.Sleep(this);
                 Engine.routines.RemoveAll(r => !r.owner.gameObject.activeInHierarchy);
             }
         }
@@ -198,6 +199,8 @@ namespace UnityEngine
         bool isEnabled = true;
         internal bool awoken;
         internal bool started;
+        // OnEnable has run, and neither disabling nor deactivating has undone it since.
+        internal bool live;
 
         /// <summary>
         /// Turning a behaviour back on calls its OnEnable again; turning it off stops its Update.
@@ -207,11 +210,11 @@ namespace UnityEngine
             get => isEnabled;
             set
             {
-                bool was = isEnabled;
                 isEnabled = value;
-                if (value && !was && awoken && gameObject.activeInHierarchy)
+                live &= value;
+                if (value && awoken)
                 {
-                    Engine.Send(this, "OnEnable");
+                    Engine.Enable(this);
                 }
             }
         }
@@ -221,6 +224,7 @@ namespace UnityEngine
             Behaviour copy = (Behaviour)base.CopyTo(owner);
             copy.awoken = false;
             copy.started = false;
+            copy.live = false;
             return copy;
         }
     }

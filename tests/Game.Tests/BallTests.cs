@@ -1,5 +1,4 @@
 using System.Linq;
-using ChartboostSDK;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -109,20 +108,7 @@ public class BallTests
         Assert.Equal(2000, c.allScore);
         Assert.Equal(4, c.stage);
 
-        int ads = Chartboost.rewardedVideoRequests;
-        c.Colors();
-        Assert.Null(GameObject.FindGameObjectWithTag("rec"));
-        Assert.Equal(ads + 1, Chartboost.rewardedVideoRequests);
-        Engine.Run(1);
-        ColorPanel p = c.colorPanel.GetComponent<ColorPanel>();
-        p.Uzor(new Sprite { name = "stars" });
-        Assert.Equal("stars", p.uzorBall.GetComponent<SpriteRenderer>().sprite.name);
-        Play.Frames(1);
-        Assert.True(p.endButtBall.activeSelf);
-        p.EndButton();
-        Engine.Run(3);
-        Assert.True(c.EndPanel.activeSelf);
-        Kit.EndsAt2500(c.allScore);
+        Kit.ColoursToTheEnd(c.Colors, c.colorPanel.GetComponent<ColorPanel>(), c.EndPanel, () => c.allScore);
     }
 
     [Fact]

@@ -189,4 +189,14 @@ public class ContestTests
         Play.Click(-6, 1);
         Assert.Equal("shoes 0", c.manekenShose.sprite.name);
     }
+
+    [Fact]
+    public void BrowsingWithTheLeftArrowTicksNothing()
+    {
+        Load();
+        Play.Click(-6, 3);
+        Play.Click(2, -3);
+        c.Bloknot();
+        Assert.False(note.ok[0].activeSelf);
+    }
 }

@@ -7,74 +7,6 @@ using Xunit;
 using static Scenes;
 using Object = UnityEngine.Object;
 
-// Pieces the garment and ball levels share.
-static class Kit
-{
-    public static GameObject Off(string name) => Obj(name, active: false);
-
-    public static GameObject Spot(string name, GameObject parent, float x, float y, string tag, bool active = true)
-    {
-        GameObject go = Obj(name, parent, x, y, tag, active);
-        go.AddComponent<CircleCollider2D>();
-        return go;
-    }
-
-    public static T Tool<T>(string name) where T : Component, new()
-    {
-        GameObject go = Spot(name, null, -10, -10, "Untagged");
-        go.AddComponent<AudioSource>();
-        go.AddComponent<SpriteRenderer>();
-        return go.AddComponent<T>();
-    }
-
-    public static Image[] Buttons() => Enumerable.Range(0, 5).Select(i =>
-    {
-        Image b = Add<Image>("Step " + i);
-        b.gameObject.AddComponent<Scale>().enabled = i == 0;
-        return b;
-    }).ToArray();
-
-    public static ColorPanel Palette()
-    {
-        Obj("Ad badge", tag: "rec");
-        ColorPanel p = Add<ColorPanel>("ColorPanel", x: 350);
-        p.panel = Obj("Patterns", p.gameObject);
-        p.uzor = Add<SpriteRenderer>("Pattern").gameObject;
-        p.uzorBall = Add<SpriteRenderer>("Ball pattern").gameObject;
-        p.fire = Off("Fire");
-        p.bonus = Off("Bonus");
-        // ColorPanel shows endButtBall after a pattern in either level, so both name the end button.
-        p.endButt = p.endButtBall = Off("End button");
-        return p;
-    }
-
-    // The tool button while the mouse is down, a fast rub around (x, y), then the release.
-    public static void Drag(Action button, float x, float y, int frames = 3)
-    {
-        Input.mouseHeld = true;
-        button();
-        Play.Rub(x, y, frames);
-        Play.Release();
-    }
-
-    public static void Space()
-    {
-        Input.keysHeld.Add(KeyCode.Space);
-        Engine.Frame();
-        Input.keysHeld.Clear();
-        Engine.Frame();
-    }
-
-    public static void EndsAt2500(float allScore)
-    {
-        Assert.Equal(2500, allScore);
-        Play.Frames(150);
-        EndMenu end = Object.FindObjectOfType<EndMenu>();
-        Assert.Equal("2500", end.text.text);
-        Assert.False(Object.FindObjectOfType<MoneyContrll>().coins.activeSelf);
-    }
-}
-
 public class GarmentTests
 {
     static PanelCtrlLeft c;
@@ -177,20 +109,7 @@ public class GarmentTests
         Assert.Equal(2000, c.allScore);
         Assert.Equal(4, c.stage);
 
-        int ads = Chartboost.rewardedVideoRequests;
-        c.Colors();
-        Assert.Null(GameObject.FindGameObjectWithTag("rec"));
-        Assert.Equal(ads + 1, Chartboost.rewardedVideoRequests);
-        Engine.Run(1);
-        ColorPanel p = c.colorPanel.GetComponent<ColorPanel>();
-        Assert.True(p.transform.localPosition.x <= 345);
-        p.Uzor(Sprites(1)[0]);
-        Play.Frames(1);
-        Assert.True(p.endButtBall.activeSelf);
-        p.EndButton();
-        Engine.Run(3);
-        Assert.True(c.EndPanel.activeSelf);
-        Kit.EndsAt2500(c.allScore);
+        Kit.ColoursToTheEnd(c.Colors, c.colorPanel.GetComponent<ColorPanel>(), c.EndPanel, () => c.allScore);
     }
 
     [Fact]
