@@ -10,7 +10,7 @@ namespace UnityEngine
     public class Object
     {
         static int lastId;
-        internal readonly int id = ++lastId;
+        internal int id = ++lastId;
         internal bool destroyed;
 
         public virtual string name { get; set; }
@@ -189,6 +189,7 @@ namespace UnityEngine
         internal virtual Component CopyTo(GameObject owner)
         {
             Component copy = (Component)MemberwiseClone();
+            copy.id = new Object().id;
             copy.gameObject = owner;
             return copy;
         }
