@@ -51,7 +51,7 @@ namespace UnityEngine
             time = frame * 0.02;
             Input.Sample();
             WakeAll();
-            foreach (MonoBehaviour behaviour in Live().Where(b => !b.started && b.enabled && b.gameObject.activeInHierarchy))
+            foreach (MonoBehaviour behaviour in Live().Where(b => !b.started))
             {
                 behaviour.started = true;
                 Send(behaviour, "Start");
@@ -130,19 +130,20 @@ namespace UnityEngine
             return objects.Where(go => go.activeInHierarchy);
         }
 
-        static List<MonoBehaviour> Live()
+        /// <summary>
+        /// The behaviours of this moment, each asked again as its turn comes whether it is still
+        /// enabled and active, since the calls before it may have changed that.
+        /// </summary>
+        static IEnumerable<MonoBehaviour> Live()
         {
-            return Active().ToList().SelectMany(go => go.components.OfType<MonoBehaviour>().ToList()).Where(b => b.enabled).ToList();
+            return Active().SelectMany(go => go.components.OfType<MonoBehaviour>()).ToList().Where(b => b.enabled && b.gameObject.activeInHierarchy);
         }
 
         static void Call(string message)
         {
             foreach (MonoBehaviour behaviour in Live().Where(b => b.started))
             {
-                if (behaviour.enabled && behaviour.gameObject.activeInHierarchy)
-                {
-                    Send(behaviour, message);
-                }
+                Send(behaviour, message);
             }
         }
 
