@@ -79,7 +79,6 @@ public class ContestTests
 
     static void Load()
     {
-        Scenes.Register();
         Play.Level(5, Build);
         Play.Frames(1);
         ch.Left1();

@@ -10,12 +10,17 @@ using Xunit;
 /// </summary>
 static class Play
 {
-    public static void Level(int index, Action build)
+    // Without a builder, the level is one that Scenes.Register registered.
+    public static void Level(int index, Action build = null)
     {
         Engine.Reset();
         Input.mouseHeld = false;
         Application.systemLanguage = SystemLanguage.English;
-        Engine.AddLevel(index, "level " + index, build);
+        Scenes.Register();
+        if (build != null)
+        {
+            Engine.AddLevel(index, "level " + index, build);
+        }
         Application.LoadLevel(index);
     }
 

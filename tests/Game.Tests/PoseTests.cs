@@ -8,10 +8,7 @@ public class PoseTests
 {
     internal static GControll1 Load()
     {
-        Engine.Reset();
-        Application.systemLanguage = SystemLanguage.English;
-        Scenes.Register();
-        Application.LoadLevel(Scenes.PoseLevel);
+        Play.Level(Scenes.PoseLevel);
         Play.Frames(1);
         return Object.FindObjectOfType<GControll1>();
     }

@@ -7,10 +7,8 @@ public class StartTests
     [Fact]
     public void MenuWakesMusicThatPlaysEachLevelsClipAtTheLevelsVolume()
     {
-        Engine.Reset();
-        Scenes.Register();
+        Play.Level(0);
         PlayerPrefs.SetFloat("sV", 0.4f);
-        Application.LoadLevel(0);
         Engine.Frame();
         Music music = Object.FindObjectOfType<Music>();
         AudioSource source = music.GetComponent<AudioSource>();
