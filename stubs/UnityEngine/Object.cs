@@ -9,7 +9,7 @@ namespace UnityEngine
 {
     public class Object
     {
-        static int lastId;
+        private protected static int lastId;
         internal int id = ++lastId;
         internal bool destroyed;
 
@@ -189,7 +189,7 @@ namespace UnityEngine
         internal virtual Component CopyTo(GameObject owner)
         {
             Component copy = (Component)MemberwiseClone();
-            copy.id = new Object().id;
+            copy.id = ++lastId;
             copy.gameObject = owner;
             return copy;
         }
