@@ -31,7 +31,11 @@ public class AlternationTests
     [Fact]
     public void Change3ShowsPanels024ThenPanels135()
     {
-        Play.Level(2, () => Add<Change3>("Change3").panel = Enumerable.Range(0, 6).Select(i => Obj("Panel " + i, active: false)).ToArray());
+        Play.Level(2, () =>
+        {
+            GMenu();
+            Add<Change3>("Change3").panel = Enumerable.Range(0, 6).Select(i => Obj("Panel " + i, active: false)).ToArray();
+        });
         for (int load = 0; load < 3; load++)
         {
             GameObject[] panel = Object.FindObjectOfType<Change3>().panel;

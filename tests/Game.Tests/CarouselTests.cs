@@ -11,6 +11,7 @@ public class CarouselTests
     {
         Play.Level(2, () =>
         {
+            GMenu();
             Reklama ad = Add<Reklama>("Ad");
             ad.gameObject.AddComponent<Image>();
             ad.sprite = Sprites(10, "ad ");

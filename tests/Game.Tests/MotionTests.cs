@@ -17,7 +17,11 @@ public class MotionTests
             (scale.ScaleValue, scale.time, scale.up) = (0.2f, 1, first);
             return scale;
         }
-        Play.Level(2, () => (down, up) = (Pulse(false), Pulse(true)));
+        Play.Level(2, () =>
+        {
+            GMenu();
+            (down, up) = (Pulse(false), Pulse(true));
+        });
         foreach (var (frames, a, b) in new[] { (50, 0.8f, 1.2f), (50, 1f, 1f), (25, 0.9f, 1.1f), (50, 0.7f, 1.3f), (50, 0.9f, 1.1f) })
         {
             Play.Frames(frames);
@@ -37,6 +41,7 @@ public class MotionTests
         MonoBehaviour[] swings = null;
         Play.Level(2, () =>
         {
+            GMenu();
             swings = new MonoBehaviour[] { Add<Move>("Move", x: -5), Add<Strelka>("Strelka"), Add<TransCanvans>("Trans", Obj("Canvas", x: 5, y: 5), 1, 1) };
             foreach (dynamic swing in swings)
             {
@@ -56,7 +61,11 @@ public class MotionTests
     public void PrincessShowsTheEyeWhenHerTimerRunsOutAndHidesIt03SecondsLater()
     {
         Princess princess = null;
-        Play.Level(2, () => (princess = Add<Princess>("Princess")).eye = Obj("Eye", active: false));
+        Play.Level(2, () =>
+        {
+            GMenu();
+            (princess = Add<Princess>("Princess")).eye = Obj("Eye", active: false);
+        });
         princess.timer = 0.51f;
         GameObject eye = princess.eye;
         foreach (var (frames, shown) in new[] { (24, false), (3, true), (12, true), (5, false), (95, false), (10, true) })

@@ -10,7 +10,8 @@ using Xunit;
 /// </summary>
 static class Play
 {
-    // Without a builder, the level is one that Scenes.Register registered.
+    // Without a builder, the level is one that Scenes.Register registered. As in the game, scene 0
+    // comes first: its Music stays for every later scene.
     public static void Level(int index, Action build = null)
     {
         Engine.Reset();
@@ -21,7 +22,12 @@ static class Play
         {
             Engine.AddLevel(index, "level " + index, build);
         }
-        Application.LoadLevel(index);
+        Application.LoadLevel(0);
+        Engine.Frame();
+        if (index != 0)
+        {
+            Application.LoadLevel(index);
+        }
     }
 
     public static void Frames(int count)
