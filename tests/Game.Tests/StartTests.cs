@@ -9,7 +9,6 @@ public class StartTests
     {
         Play.Level(0);
         PlayerPrefs.SetFloat("sV", 0.4f);
-        Engine.Frame();
         Music music = Object.FindObjectOfType<Music>();
         AudioSource source = music.GetComponent<AudioSource>();
         Assert.Equal("vk page", music.VK);
