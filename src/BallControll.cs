@@ -51,8 +51,8 @@ public class BallControll : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Space skips a stage.
-        if (Input.GetKeyDown(KeyCode.Space))
+        // Space skips a stage, up to the last button.
+        if (Input.GetKeyDown(KeyCode.Space) && stage < butt.Length - 1)
         {
             NextStage();
         }

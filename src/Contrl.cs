@@ -39,9 +39,7 @@ public class Contrl : MonoBehaviour {
         {
             Vector2 touchPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);			
 			RaycastHit2D hit = Physics2D.Raycast(touchPos, Vector2.zero);
-			// hit.collider is null when the click misses every collider, and the tag read then
-			// throws.
-			if(stage == 0 && hit.collider.tag == "ice")
+			if(stage == 0 && hit.collider != null && hit.collider.tag == "ice")
 			{				
 				objTable[stage].SetActive(false);
 				FindObjectOfType<GMenu>().BClick();
@@ -52,7 +50,7 @@ public class Contrl : MonoBehaviour {
 				// world space.
 				posZ = curObj.transform.position.z + 10;
 			}
-			else if(stage == 1 && hit.collider.tag == "shpric")
+			else if(stage == 1 && hit.collider != null && hit.collider.tag == "shpric")
 			{
 				objTable[stage].SetActive(false);
 				obj[1].GetComponent<Shpric1>().CircleOn();
@@ -62,7 +60,7 @@ public class Contrl : MonoBehaviour {
 				curObj = obj[1];
 				posZ = curObj.transform.position.z + 10;
 			}
-			else if (stage == 2 && hit.collider.tag == "pincet")
+			else if (stage == 2 && hit.collider != null && hit.collider.tag == "pincet")
 			{
 				objTable[stage].SetActive(false);
 				obj[2].GetComponent<Pincet1>().CircleOn();
@@ -72,7 +70,7 @@ public class Contrl : MonoBehaviour {
 				curObj = obj[2];
 				posZ = curObj.transform.position.z + 10;
 			}
-			else if (stage == 3 && hit.collider.tag == "penza")
+			else if (stage == 3 && hit.collider != null && hit.collider.tag == "penza")
 			{
 				StartCoroutine("eyeNorm");
 				objTable[3].SetActive(false);
@@ -85,7 +83,7 @@ public class Contrl : MonoBehaviour {
 				curObj.GetComponent<Penza1>().slider.value = 0;
 				posZ = curObj.transform.position.z + 10;
 			}
-			else if (stage == 4 && hit.collider.tag == "spray")
+			else if (stage == 4 && hit.collider != null && hit.collider.tag == "spray")
 			{
 				// i counts rewarded ads shown; only the first spray pickup plays one.
 				if(i <= 0)

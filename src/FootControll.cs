@@ -39,9 +39,7 @@ public class FootControll : MonoBehaviour {
 		if (Input.GetMouseButtonDown(0)&& stage < 5) {			
 			Vector2 touchPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);			
 			RaycastHit2D hit = Physics2D.Raycast(touchPos, Vector2.zero);
-			// hit.collider is null when the click lands on no collider, so a tag check on it
-			// throws.
-			if(stage == 0 && hit.collider.tag == "ice")
+			if(stage == 0 && hit.collider != null && hit.collider.tag == "ice")
 			{				
 				objTable[stage].SetActive(false);
 				FindObjectOfType<GMenu>().BClick();
@@ -52,7 +50,7 @@ public class FootControll : MonoBehaviour {
 				// dragged tool visible.
 				posZ = curObj.transform.position.z + 10;
 			}
-			else if(stage == 1 && hit.collider.tag == "shpric")
+			else if(stage == 1 && hit.collider != null && hit.collider.tag == "shpric")
 			{
 				objTable[stage].SetActive(false);
 				obj[1].GetComponent<Shpric>().CircleOn();
@@ -62,7 +60,7 @@ public class FootControll : MonoBehaviour {
 				curObj = obj[1];
 				posZ = curObj.transform.position.z + 10;
 			}
-			else if (stage == 2 && hit.collider.tag == "pincet")
+			else if (stage == 2 && hit.collider != null && hit.collider.tag == "pincet")
 			{
 				objTable[stage].SetActive(false);
 				obj[2].GetComponent<Pincet>().CircleOn();
@@ -72,7 +70,7 @@ public class FootControll : MonoBehaviour {
 				curObj = obj[2];
 				posZ = curObj.transform.position.z + 10;
 			}
-			else if (stage == 4 && hit.collider.tag == "gips")
+			else if (stage == 4 && hit.collider != null && hit.collider.tag == "gips")
 			{
 				// rek lets the rewarded ad play only on the first cast pickup.
 				if (!rek)
@@ -145,10 +143,12 @@ public class FootControll : MonoBehaviour {
 		{
 			FindObjectOfType<GMenu>().i = 2;
 			FindObjectOfType<GMenu>().SoundPlay();
-			objTable[stage].SetActive(true);
+			// The cast of stage 4 lies in table slot 3 and has cursor 3, as in Update.
+			int slot = stage == 4 ? 3 : stage;
+			objTable[slot].SetActive(true);
 			// Moves the tool off-screen; the table copy is shown instead.
 			curObj.transform.position = new Vector3(-10, -8, 0);
-			helperCursor[stage].SetActive(true);
+			helperCursor[slot].SetActive(true);
 			curObj = null;			
 		}
 	}

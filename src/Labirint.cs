@@ -88,9 +88,9 @@ public class Labirint : MonoBehaviour
         {
             pos[i].GetComponent<CircleCollider2D>().enabled = true;
         }
-        // -1 means the next dot must be named "1", since a dot is accepted when its number minus
+        // 0 means the next dot must be named "1", since a dot is accepted when its number minus
         // one equals old.
-        old = -1;
+        old = 0;
         count = 0;
         cursor.SetActive(true);
     }

@@ -12,9 +12,8 @@ public class Move : MonoBehaviour {
 	public bool move;
 	// Use this for initialization
 	void Awake () {
-		// pos is a world position while EndPos is built from the local position, so both match
-		// only when the parent sits at the origin.
-		pos = gameObject.transform.position;
+		// pos and EndPos are both local positions, so the swing follows the parent.
+		pos = gameObject.transform.localPosition;
 		if(!left)
 			EndPos = new Vector2(gameObject.transform.localPosition.x+xx,gameObject.transform.localPosition.y+yy);
 		else
@@ -29,9 +28,9 @@ public class Move : MonoBehaviour {
 		// Moves toward EndPos while move is true and back to the start otherwise, at speed units
 		// per second.
 		if (move)
-			transform.localPosition = Vector2.MoveTowards (transform.position, EndPos, speed * Time.deltaTime);
+			transform.localPosition = Vector2.MoveTowards (transform.localPosition, EndPos, speed * Time.deltaTime);
 		else
-			transform.localPosition = Vector2.MoveTowards (transform.position, pos, speed * Time.deltaTime);
+			transform.localPosition = Vector2.MoveTowards (transform.localPosition, pos, speed * Time.deltaTime);
 	}
 	/// <summary>
 	/// Start and OnEnable both start Up, so the first enable runs two overlapping Up/Down loops.

@@ -15,6 +15,12 @@ public class Music : MonoBehaviour
 
   void Start()
   {
+    // Scene 0 brings a new copy each time it loads again; the one kept from before plays on.
+    if (FindObjectsOfType<Music>().Length > 1)
+    {
+      Destroy(gameObject);
+      return;
+    }
     // A Menu must exist in the scene where this starts. Each link is looked up again rather than
     // cached.
     VK = FindObjectOfType<Menu>().Vk;

@@ -22,7 +22,7 @@ public class Platok : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-
+        stPos = transform.localPosition;
     }
 
     void FixedUpdate()
@@ -57,7 +57,6 @@ public class Platok : MonoBehaviour
                 ball.GetComponent<SpriteRenderer>().sprite = sprite;
                 effect.SetActive(true);
                 Destroy(effect, 2);
-                // stPos is never assigned here, so this resets to the zero vector.
                 transform.localPosition = stPos;
 
                 FindObjectOfType<BallControll>().NextStage();

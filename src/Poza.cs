@@ -11,6 +11,6 @@ public class Poza : MonoBehaviour
   void LateUpdate()
   {
     // Runs after every Update and resets the world rotation with a z angle of 0.
-    gameObject.transform.rotation = Quaternion.Euler(transform.rotation.x, transform.rotation.y, 0);
+    gameObject.transform.rotation = Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, 0);
   }
 }

@@ -19,6 +19,7 @@ namespace UnityEngine
         public Vector3 localPosition { get; set; }
         public Vector3 localScale { get; set; } = Vector3.one;
         public Quaternion rotation { get; set; } = Quaternion.identity;
+        public Vector3 eulerAngles => rotation.eulerAngles;
 
         public Vector3 position
         {

@@ -90,6 +90,25 @@ namespace UnityEngine
             return AngleAxis(y, Vector3.up) * AngleAxis(x, new Vector3(1, 0, 0)) * AngleAxis(z, Vector3.forward);
         }
 
+        /// <summary>
+        /// The angles that Euler turns back into this rotation, each from 0 to 360.
+        /// </summary>
+        public Vector3 eulerAngles
+        {
+            get
+            {
+                double ax = Math.Asin(Math.Clamp(2 * (w * x - y * z), -1, 1));
+                double ay = Math.Atan2(2 * (x * z + w * y), 1 - 2 * (x * x + y * y));
+                double az = Math.Atan2(2 * (x * y + w * z), 1 - 2 * (x * x + z * z));
+                return new Vector3(Degrees(ax), Degrees(ay), Degrees(az));
+            }
+        }
+
+        static float Degrees(double radians)
+        {
+            return (float)((radians * 180 / Math.PI + 360) % 360);
+        }
+
         public static Quaternion AngleAxis(float angle, Vector3 axis)
         {
             double half = angle * Math.PI / 360;

@@ -77,6 +77,7 @@ public class DoctorTests
     public void ToolReleasedEarlyGoesBackToTheTableAndAnotherStagesToolIsNotPickedUp()
     {
         Play.Level(2, Build);
+        Assert.Empty(Play.Logged(() => Play.Click(10, 10)));
         Play.Press(-3, -4);
         Play.MoveTo(0, 4);
         Assert.True(c.objTable[1].activeSelf);

@@ -25,7 +25,7 @@ public class FootTests
         f.helperCursor = Enumerable.Range(0, 5).Select(i => Obj("Cursor " + i, active: i == 0)).ToArray();
         string[] tags = { "ice", "shpric", "pincet", "gips" };
         GameObject[] table = tags.Select((t, i) => Add<BoxCollider2D>("Table " + t, x: 3 * i - 6, y: -4, tag: t).gameObject).ToArray();
-        f.objTable = table.Append(table[3]).ToArray();
+        f.objTable = table;
         GameObject[] rings = Kit.Blisters(5);
         Ice ice = Kit.Tool<Ice>();
         ice.slider = Add<Slider>("Ice slider", active: false);
@@ -81,6 +81,7 @@ public class FootTests
     public void FootLevelPlaysFromTheIceThroughTheXRayAndTheCastToTheEndPanel()
     {
         Play.Level(3, Build);
+        Assert.Empty(Play.Logged(() => Play.Click(10, 10)));
         Kit.Rub(-6, 0, 4);
         Kit.Drain(f.obj[1].transform, 5);
         Assert.Equal(2, f.stage);
@@ -101,6 +102,8 @@ public class FootTests
         Play.Frames(100);
         Assert.Equal(4, f.stage);
         Assert.True(f.helperCursor[3].activeSelf);
+        Play.Click(3, -4);
+        Assert.True(f.objTable[3].activeSelf && f.helperCursor[3].activeSelf && !f.helperCursor[4].activeSelf);
         Play.Press(3, -4);
         Play.MoveTo(0, -1);
         Play.Release();

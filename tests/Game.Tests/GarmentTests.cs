@@ -12,6 +12,7 @@ public class GarmentTests
     static PanelCtrlLeft c;
     static Labirint maze;
 
+    // Dot i of the row is named i + 1: the chain runs from "1" to "79".
     static float X(int dot) => dot % 10 * 1.5f;
     static float Y(int dot) => dot / 10 * 1.2f;
 
@@ -34,7 +35,7 @@ public class GarmentTests
         maze = c.panel[1].AddComponent<Labirint>();
         for (int i = 0; i < 79; i++)
         {
-            Kit.Spot(i.ToString(), c.panel[1], X(i), Y(i), "ice");
+            Kit.Spot((i + 1).ToString(), c.panel[1], X(i), Y(i), "ice");
         }
         maze.effect = Kit.Off("Spark");
         maze.boom = Kit.Off("Boom");
@@ -113,7 +114,7 @@ public class GarmentTests
     }
 
     [Fact]
-    public void AWrongDotOrAReleaseBreaksTheChainAndItRestartsAtZero()
+    public void AWrongDotOrAReleaseBreaksTheChainAndItRestartsAtDotOne()
     {
         Level();
         c.Labirint();
@@ -123,7 +124,7 @@ public class GarmentTests
         Assert.False(maze.cursor.activeSelf);
         Play.MoveTo(X(4), Y(4));
         Assert.Equal(0, maze.count);
-        Assert.Equal(-1, maze.old);
+        Assert.Equal(0, maze.old);
         Assert.True(maze.pos.All(d => d.GetComponent<CircleCollider2D>().enabled));
         Play.MoveTo(X(1), Y(1));
         Assert.Equal(0, maze.count);

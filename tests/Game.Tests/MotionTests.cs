@@ -42,14 +42,14 @@ public class MotionTests
         Play.Level(2, () =>
         {
             GMenu();
-            swings = new MonoBehaviour[] { Add<Move>("Move", x: -5), Add<Strelka>("Strelka"), Add<TransCanvans>("Trans", Obj("Canvas", x: 5, y: 5), 1, 1) };
+            swings = new MonoBehaviour[] { Add<Move>("Move", Obj("Row", x: 3, y: 2), -5), Add<Strelka>("Strelka"), Add<TransCanvans>("Trans", Obj("Canvas", x: 5, y: 5), 1, 1) };
             foreach (dynamic swing in swings)
             {
                 (swing.xx, swing.yy, swing.speed, swing.time) = (2f, 1f, 10f, 1f);
             }
             ((Move)swings[0]).left = ((TransCanvans)swings[2]).left = true;
         });
-        var (away, home) = (new[] { (-7f, 1f), (2, 1), (4, 7) }, new[] { (-5f, 0f), (0, 0), (6, 6) });
+        var (away, home) = (new[] { (-4f, 3f), (2, 1), (4, 7) }, new[] { (-2f, 2f), (0, 0), (6, 6) });
         foreach (var at in new[] { away, home, away })
         {
             Play.Frames(50);

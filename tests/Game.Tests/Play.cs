@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -28,6 +29,23 @@ static class Play
         {
             Application.LoadLevel(index);
         }
+    }
+
+    // What the engine writes out, a caught exception included, while the player acts.
+    public static string Logged(Action act)
+    {
+        TextWriter console = Console.Out;
+        StringWriter log = new StringWriter();
+        Console.SetOut(log);
+        try
+        {
+            act();
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return log.ToString();
     }
 
     public static void Frames(int count)

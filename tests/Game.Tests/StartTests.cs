@@ -20,5 +20,9 @@ public class StartTests
         Assert.Equal("track 8", source.clip.name);
         Assert.True(source.isPlaying);
         Assert.Equal(0.4f, source.volume);
+
+        Application.LoadLevel(0);
+        Engine.Frame();
+        Assert.Equal(new[] { music }, Object.FindObjectsOfType<Music>());
     }
 }
