@@ -88,7 +88,7 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>() where T : Object
         {
-            return FindObjectsOfType<T>().FirstOrDefault();
+            return Engine.Active().SelectMany(go => go.components).OfType<T>().FirstOrDefault();
         }
 
         public static T[] FindObjectsOfType<T>() where T : Object
