@@ -45,28 +45,28 @@ public class Bloknot : MonoBehaviour {
 			ok[0].SetActive (true);
 			// Each item already done gets its tick and a two-second effect; items still missing
 			// pulse instead.
-			GameObject ef = Instantiate (effect, ok[0].transform.position,ok[0].transform.rotation) as GameObject;
+			GameObject ef = Instantiate (effect, ok[0].transform.position,ok[0].transform.rotation);
 			Destroy (ef,2);
 		}else{
 			icon[0].GetComponent<Scale>().enabled = true;
 		}
 		if(sh){
 			ok[1].SetActive (true);
-			GameObject ef = Instantiate (effect, ok[1].transform.position,ok[1].transform.rotation) as GameObject;
+			GameObject ef = Instantiate (effect, ok[1].transform.position,ok[1].transform.rotation);
 			Destroy (ef,2);
 		}else{
 			icon[1].GetComponent<Scale>().enabled = true;
 		}
 		if(inst){
 			ok[2].SetActive (true);
-			GameObject ef = Instantiate (effect, ok[2].transform.position,ok[2].transform.rotation) as GameObject;
+			GameObject ef = Instantiate (effect, ok[2].transform.position,ok[2].transform.rotation);
 			Destroy (ef,2);
 		}else{
 			icon[2].GetComponent<Scale>().enabled = true;
 		}
 		if(acc){
 			ok[3].SetActive (true);
-			GameObject ef = Instantiate (effect, ok[3].transform.position,ok[3].transform.rotation) as GameObject;
+			GameObject ef = Instantiate (effect, ok[3].transform.position,ok[3].transform.rotation);
 			Destroy (ef,2);
 		}else{
 			icon[3].GetComponent<Scale>().enabled = true;

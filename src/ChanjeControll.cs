@@ -93,7 +93,7 @@ public class ChanjeControll : MonoBehaviour {
 	/// </summary>
 	IEnumerator NextStage(){
 		heart [0].SetActive (true);
-		GameObject ef = Instantiate (effect, new Vector3 (cur1.transform.position.x, cur1.transform.position.y + 1, 0), cur1.transform.rotation) as GameObject;
+		GameObject ef = Instantiate (effect, new Vector3 (cur1.transform.position.x, cur1.transform.position.y + 1, 0), cur1.transform.rotation);
 		yield return new WaitForSeconds (1f);
 		Destroy (ef);
 		panel [0].SetActive (false);
@@ -101,7 +101,7 @@ public class ChanjeControll : MonoBehaviour {
 	}
 	IEnumerator Final(){
 		heart [1].SetActive (true);
-		GameObject ef = Instantiate (effect, new Vector3 (cur2.transform.position.x, cur2.transform.position.y + 1, 0), cur2.transform.rotation) as GameObject;
+		GameObject ef = Instantiate (effect, new Vector3 (cur2.transform.position.x, cur2.transform.position.y + 1, 0), cur2.transform.rotation);
 		yield return new WaitForSeconds (1f);
 		Destroy (ef);
 		// The final step opens panel 4 and hides panel 2, so panel needs at least five entries.

@@ -102,7 +102,7 @@ public class Labirint : MonoBehaviour
         if (cur - 1 == old)
         {
             curr.GetComponent<CircleCollider2D>().enabled = false;
-            GameObject g = Instantiate(effect, curr.transform.position, curr.transform.rotation) as GameObject;
+            GameObject g = Instantiate(effect, curr.transform.position, curr.transform.rotation);
             eff.Add(g);
             old = cur;
             count++;
@@ -113,7 +113,7 @@ public class Labirint : MonoBehaviour
             // stray touch.
             if (count > 1)
             {
-                GameObject go = Instantiate(boom, curr.transform.position, curr.transform.rotation) as GameObject;
+                GameObject go = Instantiate(boom, curr.transform.position, curr.transform.rotation);
                 Destroy(go, 2.0f);
             }
             Drop();

@@ -62,7 +62,7 @@ public class Pincet : MonoBehaviour
     IEnumerator click()
     {
         gameObject.GetComponent<SpriteRenderer>().sprite = sprite[0];
-        GameObject eff = Instantiate(effect, curMazol.transform.position, curMazol.transform.rotation) as GameObject;
+        GameObject eff = Instantiate(effect, curMazol.transform.position, curMazol.transform.rotation);
         Destroy(eff, 1);
 
         yield return new WaitForSeconds(0.5f);

@@ -44,7 +44,7 @@ public class Pincet3 : MonoBehaviour
             FindObjectOfType<GMenu>().i = 1;
             FindObjectOfType<GMenu>().SoundPlay();
             StartCoroutine("tap");
-            GameObject ef = Instantiate(effect, col.gameObject.transform.position, col.gameObject.transform.rotation) as GameObject;
+            GameObject ef = Instantiate(effect, col.gameObject.transform.position, col.gameObject.transform.rotation);
             Destroy(ef, 2);
             Destroy(col.gameObject);
             count++;

@@ -40,7 +40,7 @@ public class Plastir : MonoBehaviour
             // Untagging the child keeps CirclePlOn from re-showing this circle.
             col.gameObject.transform.GetChild(0).tag = "Untagged";
             col.gameObject.transform.GetChild(0).gameObject.SetActive(false);
-            GameObject ef = Instantiate(effect, col.gameObject.transform.position, col.gameObject.transform.rotation) as GameObject;
+            GameObject ef = Instantiate(effect, col.gameObject.transform.position, col.gameObject.transform.rotation);
             Destroy(ef, 2);
 
             // Releases the plaster after each spot; the player picks it up again for the next.

@@ -83,7 +83,7 @@ public class Rentgen : MonoBehaviour
                 int.TryParse(hit.collider.gameObject.name, out name);
                 hit.collider.gameObject.SetActive(false);
                 hill[name].SetActive(true);
-                GameObject eff = Instantiate(effect, hit.collider.gameObject.transform.position, hit.collider.gameObject.transform.rotation) as GameObject;
+                GameObject eff = Instantiate(effect, hit.collider.gameObject.transform.position, hit.collider.gameObject.transform.rotation);
                 Destroy(eff, 2);
                 count++;
             }
