@@ -161,7 +161,7 @@ public class Controll4 : MonoBehaviour
         if (curInstr != null && go)
         {
             // The slider shows only when the chosen style differs from the one already applied.
-            if (curChast[0].GetComponent<SpriteRenderer>().sprite.name != curChast[1].GetComponent<SpriteRenderer>().sprite.name)
+            if (curChast[0].sprite.name != curChast[1].sprite.name)
             {
                 Slider.gameObject.SetActive(true);
             }

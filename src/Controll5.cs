@@ -87,7 +87,7 @@ public class Controll5 : MonoBehaviour
 				FindObjectOfType<GMenu> ().BClick ();
 				Right ();
 			}
-			if (hit.collider != null && hit.collider != null && hit.collider.gameObject.name =="Left")
+			if (hit.collider != null && hit.collider.gameObject.name =="Left")
 			{
 				FindObjectOfType<GMenu> ().BClick ();
 				Left ();

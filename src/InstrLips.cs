@@ -23,7 +23,7 @@ public class InstrLips : MonoBehaviour {
 			FindObjectOfType<Controll4> ().Slider.value+=0.008f;
 			// Each qualifying step adds 0.008 to the slider and 2 to the sprite alpha, so about
 			// 125 steps take the slider from 0 to 1.
-			FindObjectOfType<Controll4>().curChast[1].GetComponent<SpriteRenderer>().color += new Color32(0,0,0,2);
+			FindObjectOfType<Controll4>().curChast[1].color += new Color32(0,0,0,2);
 		}
 		if (speed > 0 && !playS) {
 			gameObject.GetComponent<AudioSource>().mute = false;

@@ -23,7 +23,7 @@ public class InstrRouge : MonoBehaviour {
 			FindObjectOfType<Controll4> ().Slider.value+=0.008f;
 			// Alpha rises by 2 per step alongside the 0.008 slider step, so the colour fades in as
 			// progress fills.
-			FindObjectOfType<Controll4>().curChast[1].GetComponent<SpriteRenderer>().color += new Color32(0,0,0,2);
+			FindObjectOfType<Controll4>().curChast[1].color += new Color32(0,0,0,2);
 		}
 		if (speed > 0 && !playS) {
 			gameObject.GetComponent<AudioSource>().mute = false;

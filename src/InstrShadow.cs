@@ -19,7 +19,7 @@ public class InstrShadow : MonoBehaviour {
 		// compare curChast names.
 		if (speed > 10 && ready && FindObjectOfType<Controll4>().Slider.value < 1) {
 			FindObjectOfType<Controll4> ().Slider.value+=0.008f;
-			FindObjectOfType<Controll4>().curChast[1].GetComponent<SpriteRenderer>().color += new Color32(0,0,0,2);
+			FindObjectOfType<Controll4>().curChast[1].color += new Color32(0,0,0,2);
 
 		} 
 		// Sound is unmuted once when motion starts and muted again only when speed drops to

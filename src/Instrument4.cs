@@ -29,7 +29,7 @@ public class Instrument4 : MonoBehaviour {
 		// curChast names.
 		if (speed > 10 && ready && FindObjectOfType<Controll4>().curChast[0].name != FindObjectOfType<Controll4>().curChast[1].name ) {
 			FindObjectOfType<Controll4> ().Slider.value+=0.008f;
-			FindObjectOfType<Controll4>().curChast[1].GetComponent<SpriteRenderer>().color += new Color32(0,0,0,2);
+			FindObjectOfType<Controll4>().curChast[1].color += new Color32(0,0,0,2);
 		}
 		// playS keeps this unmute from repeating every step until the tool stops.
 		if (speed > 0 && !playS) {

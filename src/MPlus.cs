@@ -12,11 +12,11 @@ public class MPlus : MonoBehaviour
     if (Application.systemLanguage == SystemLanguage.Russian)
     {
      
-      sp.gameObject.GetComponent<Image>().sprite = sprite[0];
+      sp.GetComponent<Image>().sprite = sprite[0];
     }
     else
     {
-      sp.gameObject.GetComponent<Image>().sprite = sprite[1];
+      sp.GetComponent<Image>().sprite = sprite[1];
     }
   }
   void Update()

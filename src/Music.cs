@@ -35,14 +35,11 @@ public class Music : MonoBehaviour
     // Scene 0 holds Menu. Every other scene must contain a GMenu, or this lookup fails each frame.
     if (Application.loadedLevel == 0)//если 1 сцена
     {
-      gameObject.GetComponent<AudioSource>().GetComponent<AudioSource>().volume = FindObjectOfType<Menu>().Sound;//берем звук с первой сцены
+      gameObject.GetComponent<AudioSource>().volume = FindObjectOfType<Menu>().Sound;//берем звук с первой сцены
     }
     else
     {
-      gameObject.GetComponent<AudioSource>().GetComponent<AudioSource>().volume = FindObjectOfType<GMenu>().Sound;//иначе берем звук с главного меню остальных сцен
-
-
-      gameObject.GetComponent<AudioSource>().GetComponent<AudioSource>().volume = FindObjectOfType<GMenu>().Sound;//все время получаем с меню
+      gameObject.GetComponent<AudioSource>().volume = FindObjectOfType<GMenu>().Sound;//иначе берем звук с главного меню остальных сцен
     }
   }
   public void LevelCount()//в зависимости от уровня песня

@@ -36,16 +36,16 @@ public class Parovik : MonoBehaviour
         {
             // Volume follows the GMenu setting every frame so changes take effect while steaming.
             this.gameObject.GetComponent<AudioSource>().volume = FindObjectOfType<GMenu>().Sound;
-            alfa = obj.gameObject.GetComponent<SpriteRenderer>().color.a;
+            alfa = obj.GetComponent<SpriteRenderer>().color.a;
             if (col)
             {
                 // The steam sprite pulses between clear and opaque at spd alpha bytes per frame;
                 // col flips at the ends.
-                obj.gameObject.GetComponent<SpriteRenderer>().color += new Color32(0, 0, 0, spd);
+                obj.GetComponent<SpriteRenderer>().color += new Color32(0, 0, 0, spd);
             }
             else
             {
-                obj.gameObject.GetComponent<SpriteRenderer>().color -= new Color32(0, 0, 0, spd);
+                obj.GetComponent<SpriteRenderer>().color -= new Color32(0, 0, 0, spd);
             }
             if (alfa <= 0)
             {

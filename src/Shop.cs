@@ -131,8 +131,7 @@ public class Shop : MonoBehaviour
         int.TryParse(obj.name, out s);
         // The button's name is parsed as an index into strazs. Instantiate takes screen pixels
         // here, but Update moves it under the pointer on the next frame.
-        GameObject straz = Instantiate(strazs[s], Input.mousePosition, Quaternion.Euler(0, 0, 0));
-        curr = straz;
+        curr = Instantiate(strazs[s], Input.mousePosition, Quaternion.Euler(0, 0, 0));
         posZ = curr.transform.position.z + 10;
     }
 }
