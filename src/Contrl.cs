@@ -20,7 +20,7 @@ public class Contrl : MonoBehaviour {
 	public Text Score;
 	float score;
 	float allScore;
-    int i;
+    int rek;
     void Start()
     {
     }
@@ -85,14 +85,14 @@ public class Contrl : MonoBehaviour {
 			}
 			else if (stage == 4 && hit.collider != null && hit.collider.tag == "spray")
 			{
-				// i counts rewarded ads shown; only the first spray pickup plays one.
-				if(i <= 0)
+				// rek counts rewarded ads shown; only the first spray pickup plays one.
+				if(rek <= 0)
 				{
 					// Throws if no active object has the tag "rec", so this runs only while that
 					// object exists.
 					GameObject.FindGameObjectWithTag("rec").SetActive(false);
 					FindObjectOfType<GMenu>().ReklamaReward();
-					i += 1;
+					rek += 1;
 				}
 				
 				objTable[4].SetActive(false);

@@ -196,7 +196,7 @@ public class Controll5 : MonoBehaviour
 		if (count == 1 || count == 3 || count == 5 || count == 7) 
 		{
 			paid [0].SetActive (true);
-			ProverkPaidIcon ();
+			ProverkaPaidIcon ();
 		}
 		else 
 		{
@@ -236,7 +236,7 @@ public class Controll5 : MonoBehaviour
 		if (count == 1 || count == 3 || count == 5 || count == 7) 
 		{
 			paid [0].SetActive (true);
-			ProverkPaidIcon ();
+			ProverkaPaidIcon ();
 		}
 		else 
 		{
@@ -345,7 +345,7 @@ public class Controll5 : MonoBehaviour
 			Name.Add (curSp.name);
 		}
 	}
-	void ProverkPaidIcon()
+	void ProverkaPaidIcon()
 	{
 		cnt = 0;
 		for (int i = 0; i < Name.Count; i++) 

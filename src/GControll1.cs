@@ -24,7 +24,7 @@ public class GControll1 : MonoBehaviour
   GameObject curLite;//текущая подсветка
   public int curPose;//текущая поза
   int treningCount;//сколько раз выполняли кнопки и покзывали на них
-  int name;//имя объекта на сцене (индекс)
+  int number;//имя объекта на сцене (индекс)
   public float rotationSpeed;//скорость спиннера сколько прокручиваю*
   public float targetAngle;//углы моделей*
   int lvlCount;//уровни сколько раз нажали на пози
@@ -45,8 +45,8 @@ public class GControll1 : MonoBehaviour
       int i = Random.Range(0, spritePos.Count);//спрайты поз в рандомном количестве
       pozaNide[a].GetComponent<Image>().sprite = spritePos[i];//добавляем спрайт на позу
       // Sprite names must be integers 0-7 to match a button. A failed parse yields 0.
-      int.TryParse(spritePos[i].name, out name);//парсим имя
-      pozaNide[a].transform.parent.GetComponent<Poza>().number = name;//добавляем на компонент имя
+      int.TryParse(spritePos[i].name, out number);//парсим имя
+      pozaNide[a].transform.parent.GetComponent<Poza>().number = number;//добавляем на компонент имя
       
       spritePos.Remove(spritePos[i]);//и удаляем этот спрайт из списка
     }
@@ -62,8 +62,8 @@ public class GControll1 : MonoBehaviour
     {//спавн остальных объектов
       int i = Random.Range(0, spritePos.Count);//спрайты в рандомном количестве
       pozaNide[a].GetComponent<Image>().sprite = spritePos[i];//такой же сплавн как на первых 8
-      int.TryParse(spritePos[i].name, out name);
-      pozaNide[a].transform.parent.GetComponent<Poza>().number = name;
+      int.TryParse(spritePos[i].name, out number);
+      pozaNide[a].transform.parent.GetComponent<Poza>().number = number;
 
       spritePos.Remove(spritePos[i]);
     }

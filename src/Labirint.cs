@@ -47,8 +47,8 @@ public class Labirint : MonoBehaviour
     {
         if (Input.GetMouseButton(0))
         {
-            Ray Ray_FromCameraToPoint = Camera.main.ScreenPointToRay(Input.mousePosition);
-            RaycastHit2D hit = Physics2D.Raycast(Ray_FromCameraToPoint.origin, Ray_FromCameraToPoint.direction);
+            Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+            RaycastHit2D hit = Physics2D.Raycast(ray.origin, ray.direction);
             // Only "krug" dots count; a dot already taken has its collider off, so the ray passes
             // through it.
             if (hit.collider != null && hit.collider.gameObject.tag == "krug")
@@ -113,8 +113,8 @@ public class Labirint : MonoBehaviour
             // stray touch.
             if (count > 1)
             {
-                GameObject go = Instantiate(boom, curr.transform.position, curr.transform.rotation);
-                Destroy(go, 2.0f);
+                GameObject ef = Instantiate(boom, curr.transform.position, curr.transform.rotation);
+                Destroy(ef, 2.0f);
             }
             Drop();
         }

@@ -8,7 +8,7 @@ using UnityEngine.UI;
 public class Parovik : MonoBehaviour
 {
     public GameObject obj;
-    private bool col;
+    private bool fadeIn;
     private float alfa;
     public byte spd;
     public bool par;
@@ -37,10 +37,10 @@ public class Parovik : MonoBehaviour
             // Volume follows the GMenu setting every frame so changes take effect while steaming.
             this.gameObject.GetComponent<AudioSource>().volume = FindObjectOfType<GMenu>().Sound;
             alfa = obj.GetComponent<SpriteRenderer>().color.a;
-            if (col)
+            if (fadeIn)
             {
                 // The steam sprite pulses between clear and opaque at spd alpha bytes per frame;
-                // col flips at the ends.
+                // fadeIn flips at the ends.
                 obj.GetComponent<SpriteRenderer>().color += new Color32(0, 0, 0, spd);
             }
             else
@@ -49,11 +49,11 @@ public class Parovik : MonoBehaviour
             }
             if (alfa <= 0)
             {
-                col = true;
+                fadeIn = true;
             }
             if (alfa >= 1)
             { 
-                col = false;
+                fadeIn = false;
             }            
         }
     }

@@ -21,7 +21,7 @@ public class Rentgen : MonoBehaviour
     public GameObject[] izlom;
     public GameObject[] hill;
     public GameObject effect;
-    int name;
+    int number;
 
     int count;
     bool tap;
@@ -80,9 +80,9 @@ public class Rentgen : MonoBehaviour
                 FindObjectOfType<GMenu>().SoundPlay();
                 // The tapped object's name is parsed as an index into hill; a non-numeric name
                 // leaves 0.
-                int.TryParse(hit.collider.gameObject.name, out name);
+                int.TryParse(hit.collider.gameObject.name, out number);
                 hit.collider.gameObject.SetActive(false);
-                hill[name].SetActive(true);
+                hill[number].SetActive(true);
                 GameObject eff = Instantiate(effect, hit.collider.gameObject.transform.position, hit.collider.gameObject.transform.rotation);
                 Destroy(eff, 2);
                 count++;

@@ -16,7 +16,7 @@ public class Shop : MonoBehaviour
     public Sprite[] CvetSprite;
 
     int i;
-    int s;
+    int number;
     public GameObject curr;
     float posZ;
     public GameObject[] strazs;
@@ -128,10 +128,10 @@ public class Shop : MonoBehaviour
 
     public void Straz(GameObject obj)
     {
-        int.TryParse(obj.name, out s);
+        int.TryParse(obj.name, out number);
         // The button's name is parsed as an index into strazs. Instantiate takes screen pixels
         // here, but Update moves it under the pointer on the next frame.
-        curr = Instantiate(strazs[s], Input.mousePosition, Quaternion.Euler(0, 0, 0));
+        curr = Instantiate(strazs[number], Input.mousePosition, Quaternion.Euler(0, 0, 0));
         posZ = curr.transform.position.z + 10;
     }
 }
