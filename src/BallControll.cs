@@ -94,7 +94,7 @@ public class BallControll : MonoBehaviour
         butt[stage].color = new Color32(255, 255, 255, 255);
 
         butt[stage - 1].GetComponent<Scale>().enabled = false;
-        butt[stage - 1].transform.localScale = new Vector3(1, 1, 1);
+        butt[stage - 1].transform.localScale = Vector3.one;
         butt[stage].GetComponent<Scale>().enabled = true;
     }
 

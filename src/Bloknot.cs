@@ -30,7 +30,7 @@ public class Bloknot : MonoBehaviour {
 	public void CloseBloknot(){
 		FindObjectOfType<GMenu>().BClick ();
 		for(int i = 0; i<icon.Length;i++) 
-			icon[i].transform.localScale = new Vector3(1f,1f,1f);
+			icon[i].transform.localScale = Vector3.one;
 	    for(int i = 0; i<icon.Length;i++) 
 			icon[i].GetComponent<Scale>().enabled = false;
 		

@@ -369,7 +369,7 @@ public class Controll4 : MonoBehaviour
         if (currBt != null)
         {
             currBt.GetComponent<Scale>().enabled = false;
-            currBt.transform.localScale = new Vector3(1, 1, 1);
+            currBt.transform.localScale = Vector3.one;
         }
         curBt.GetComponent<Scale>().enabled = true;
         currBt = curBt;
@@ -377,7 +377,7 @@ public class Controll4 : MonoBehaviour
     private void CurBtDrop()
     {
         currBt.GetComponent<Scale>().enabled = false;
-        currBt.transform.localScale = new Vector3(1, 1, 1);
+        currBt.transform.localScale = Vector3.one;
         currBt = null;
     }
 }

@@ -223,7 +223,7 @@ public void Spawn()
   {
     moneyPlus.SetActive(true);
     // MPlus shrinks the coin and deactivates it, so the scale is reset to 1 before each reuse.
-    moneyPlus.transform.localScale = new Vector3(1, 1, 1);
+    moneyPlus.transform.localScale = Vector3.one;
     moneyPlus.transform.position = liteNideButton[curPose].transform.position;
   }
   public IEnumerator Ends()

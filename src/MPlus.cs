@@ -26,7 +26,7 @@ public class MPlus : MonoBehaviour
     gameObject.transform.localScale -= new Vector3(0.01f, 0.01f, 0);//в течение полета уменьшается
     if(transform.localScale.x <= 0.3f)
     {
-      gameObject.transform.localScale -= new Vector3(1, 1, 1);
+      gameObject.transform.localScale -= Vector3.one;
       gameObject.SetActive(false);
     }
   }

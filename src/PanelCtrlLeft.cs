@@ -102,7 +102,7 @@ public class PanelCtrlLeft : MonoBehaviour
         // With stage 0 this index is -1 and throws, so NextStage must run only after the first
         // increment.
         butt[stage - 1].GetComponent<Scale>().enabled = false;
-        butt[stage - 1].transform.localScale = new Vector3(1, 1, 1);
+        butt[stage - 1].transform.localScale = Vector3.one;
         butt[stage].GetComponent<Scale>().enabled = true;
         // currPanel is set only by Labirint, so NextStage needs the maze panel to have been opened
         // first.
@@ -216,7 +216,7 @@ public class PanelCtrlLeft : MonoBehaviour
         if (currBt != null)
         {
             currBt.GetComponent<Scale>().enabled = false;
-            currBt.transform.localScale = new Vector3(1, 1, 1);
+            currBt.transform.localScale = Vector3.one;
         }
         curBt.GetComponent<Scale>().enabled = true;
         // Only one button pulses at a time; the previous one stops and returns to scale 1.

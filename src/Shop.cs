@@ -131,7 +131,7 @@ public class Shop : MonoBehaviour
         int.TryParse(obj.name, out number);
         // The button's name is parsed as an index into strazs. Instantiate takes screen pixels
         // here, but Update moves it under the pointer on the next frame.
-        curr = Instantiate(strazs[number], Input.mousePosition, Quaternion.Euler(0, 0, 0));
+        curr = Instantiate(strazs[number], Input.mousePosition, Quaternion.identity);
         posZ = curr.transform.position.z + 10;
     }
 }
