@@ -59,7 +59,7 @@ public class Parovik : MonoBehaviour
     }
     void FixedUpdate()
     {
-        // Speed is distance per physics step; 10 means 0.1 world units in a 0.01 s step.
+        // Speed is in world units per second; 10 means 0.2 world units in a 0.02 s step.
         speed = ((transform.position - lastPos).magnitude / Time.fixedDeltaTime);
         lastPos = transform.position;
         if (speed > 0 && ready)

@@ -29,9 +29,9 @@ public class Scale : MonoBehaviour {
         }
     }
 
-    // Update is called once per frame
     public bool up;
 
+    // Update is called once per frame
     void Update()
     {
 
